@@ -71,8 +71,14 @@ public static class Program
                 }
                 return "ran " + w[1] + " frames: " + Brief();
             case "move":
-                var moved = Active().Where(o => o.name == w[1]).ToList();
-                moved.ForEach(o => o.transform.position += new Vector3(F(w[2]), F(w[3]), 0));
+                // Gravity's stand-in: a step of at most one unit a frame, so that the camera follows.
+                var moved = Active().Where(o => w[1].Split(',').Contains(o.name)).ToList();
+                int steps = (int)Math.Ceiling(Math.Max(Math.Abs(F(w[2])), Math.Abs(F(w[3]))));
+                for (int i = 0; i < steps; i++)
+                {
+                    moved.ForEach(o => o.transform.position += new Vector3(F(w[2]) / steps, F(w[3]) / steps, 0));
+                    Host.Frame();
+                }
                 return "moved " + moved.Count + " " + w[1] + ": " + Brief();
             case "state":
                 return State();
@@ -116,7 +122,7 @@ public static class Program
             Brief(),
             $"cup {(cup == null ? "none" : cup.name + " at y " + cup.position.y.ToString("0.##"))} | camera y {Camera.main.transform.position.y:0.##} | time {(Time.timeScale == 0 ? "stopped" : "running")}",
             $"ball sprite {Active().Where(o => o.tag == "ball").Select(o => o.GetComponent<SpriteRenderer>().sprite.name).FirstOrDefault()} | brick sprite {Active().Where(o => o.tag == "brick").Select(o => o.GetComponent<SpriteRenderer>().sprite.name).FirstOrDefault()} | background {BackGroundManager.instance.backGround.sprite?.name}",
-            $"ribbons {CreateRibbon.instance?.ribbon.childCount} | effects {EffectManager.instance.transform.childCount} | finger {(IfRender.instance.isRender ? "shown" : "hidden")} | flash {(Flash.instance.isOn ? "on" : "off")}",
+            $"ribbons {CreateRibbon.instance?.ribbon.childCount} | effects {EffectManager.instance.transform.childCount} | hint finger {(BossManager.instance.IsShow ? "on" : "off")}, {(IfRender.instance.isRender ? "in view" : "out of view")} | flash {(Flash.instance.isOn ? "on" : "off")}",
             $"best depth {d._bestY:0.##} | best score {d._bestScore} | days {d._gameDays} | games {d._gameTimes}",
             $"skins glass {d._glassSkin} block {d._blockSkin} background {d._backgroundSkin} ball {d._ballSkin} effects {d._effectsSkin}",
             $"unlocks glass {d._glassUnlock} block {d._blockUnlock} background {d._backgroundUnlock} ball {d._ballUnlock} effects {d._effectsUnlock}",

@@ -64,10 +64,10 @@ public static class Scene
         cam.tag = "MainCamera";
         cam.transform.position = new Vector3(0, 0, -10);
         cam.AddComponent<Camera>().orthographicSize = 8;
-        var ballDeath = Obj("BallDeath", cam.transform, 0, -25);
+        var ballDeath = Obj("BallDeath", cam.transform, 0, -24);
         Box(ballDeath, 20, 32, true);
         ballDeath.AddComponent<BallDeath>();
-        var brickDeath = Obj("BrickDeath", cam.transform, 0, 25);
+        var brickDeath = Obj("BrickDeath", cam.transform, 0, 24);
         Box(brickDeath, 20, 32, true);
         brickDeath.AddComponent<BrickDeath>();
         var walls = cam.AddComponent<CameraCollider>();
@@ -175,7 +175,7 @@ public static class Scene
         flash.flash = flash.gameObject.AddComponent<Image>();
 
         var ribbons = Add<CreateRibbon>("CreateRibbon", r);
-        ribbons.createScreenPos = Add<RectTransform>("RibbonPos", canvas, 360, 900);
+        ribbons.createScreenPos = (RectTransform)Obj("RibbonPos", canvas, 360, 900).transform;
         ribbons.ribbon = Obj("Ribbons", r).transform;
         ribbons.ribbonMax = 10;
         GameObject ribbon = Prefab("Ribbon");
@@ -234,7 +234,7 @@ public static class Scene
         var skin = ui.skin.gameObject.AddComponent<UI_Page_Skin>();
         skin._back = Button("Back", ui.skin);
         (skin._use, skin._lock, skin._select, skin._nomal) = (new Sprite { name = "use" }, new Sprite { name = "lock" }, new Sprite { name = "select" }, new Sprite { name = "normal" });
-        var content = Add<RectTransform>("Content", ui.skin);
+        var content = (RectTransform)Obj("Content", ui.skin).transform;
         ui.skin.gameObject.AddComponent<UI_Page_DrawWindowVertical>().rtSkinPage = content;
         var glass = Category<UI_Page_Skin_Glass>("Glass", content, out skin._glass, out skin._glassOuter);
         (glass._skin1, glass._skin2, glass._skin3, glass._skin4, glass._tips) = Slots(glass.transform);
