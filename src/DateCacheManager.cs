@@ -88,32 +88,36 @@ public class DateCacheManager : MonoBehaviour
 
     public void AddGlassUnlock(Skin skin)
     {
-        _glassUnlock |= (int)skin;
-        PlayerPrefs.SetInt("GlassUnlock", _glassUnlock);
+        Unlock(ref _glassUnlock, "GlassUnlock", skin);
     }
 
     public void AddBlockUnlock(Skin skin)
     {
-        _blockUnlock |= (int)skin;
-        PlayerPrefs.SetInt("BlockUnlock", _blockUnlock);
+        Unlock(ref _blockUnlock, "BlockUnlock", skin);
     }
 
     public void AddBackgroundUnlock(Skin skin)
     {
-        _backgroundUnlock |= (int)skin;
-        PlayerPrefs.SetInt("BackgroundUnlock", _backgroundUnlock);
+        Unlock(ref _backgroundUnlock, "BackgroundUnlock", skin);
     }
 
     public void AddBallUnlock(Skin skin)
     {
-        _ballUnlock |= (int)skin;
-        PlayerPrefs.SetInt("BallUnlock", _ballUnlock);
+        Unlock(ref _ballUnlock, "BallUnlock", skin);
     }
 
     public void AddEffectsUnlock(Skin skin)
     {
-        _effectsUnlock |= (int)skin;
-        PlayerPrefs.SetInt("EffectsUnlock", _effectsUnlock);
+        Unlock(ref _effectsUnlock, "EffectsUnlock", skin);
+    }
+
+    /// <summary>
+    /// 打开一个槽位并保存
+    /// </summary>
+    private void Unlock(ref int unlock, string key, Skin skin)
+    {
+        unlock |= (int)skin;
+        PlayerPrefs.SetInt(key, unlock);
     }
 
     /// <summary>
