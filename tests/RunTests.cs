@@ -140,6 +140,7 @@ public class RunTests : Game
         Begin();
         Assert.Equal(10, Tagged("ball").Length);
         Assert.Equal(10, Host.Objects.Count(o => o.name == "Ball(Clone)"));
+        Assert.Equal(6, Tagged("brick").Length);
     }
 
     [Fact]
