@@ -130,7 +130,7 @@ public static class Program
             "sounds " + Sounds(),
             skin == null || !skin.gameObject.activeInHierarchy ? "" :
                 $"slots glass {Slots(skin._glass)} | block {Slots(skin._block)} | background {Slots(skin._background)} | ball {Slots(skin._ball)} | effects {Slots(skin._effects)}"
-                + " | tips " + string.Join(" ", Active().Where(o => o.name.Contains("Tip")).Select(o => o.name)),
+                + " | tips " + string.Join(" ", Active().Where(o => o.name.Contains("Tip") && char.IsDigit(o.name[^1])).Select(o => o.name)),
             tips == null || !tips.gameObject.activeInHierarchy ? "" :
                 $"tips goal {tips._tips.sprite.name} | Done {(tips._skinDone.gameObject.activeSelf ? "shown" : "hidden")}",
             revive == null || !revive.gameObject.activeInHierarchy ? "" :
