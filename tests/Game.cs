@@ -26,7 +26,6 @@ public abstract class Game : IDisposable
     /// </summary>
     protected void Build(params (string key, int value)[] saved)
     {
-        Host.PrefsPath = prefs;
         foreach (var (key, value) in saved)
         {
             PlayerPrefs.SetInt(key, value);
