@@ -221,8 +221,6 @@ public class BossManager : MonoBehaviour
         // before the tap animation starts; until then the looping idle animation plays.
         if(Vector3.Distance(finger.position, target.position) < 0.1f)  // 到达指定位置
         {
-            // cd2 is never reset here, so after the first hint every later arrival starts the tap
-            // almost at once.
             cd2 += Time.deltaTime;
             if(cd2 > 2)
             {
@@ -261,6 +259,7 @@ public class BossManager : MonoBehaviour
         // in fingerAnimation.
         fingerSprite.sprite = fingerAnimation[0];  // 帧动画回到第一张
         num = 0;                                   // index = 0
+        cd2 = 0;                                   // 时间2
 
         // Slides right while still visible; only after it leaves the view is it parked above the
         // top border and the next hint allowed.

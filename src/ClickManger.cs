@@ -66,7 +66,7 @@ public class ClickManger : MonoBehaviour
                 }
                 else if(hit.collider != null && hit.collider.gameObject.tag == "special")  // 特殊方块
                 {
-                    // Unlike the touch path, no key sound is played here.
+                    AudioManager.instance.ChangeMusic(AudioManager.Music.Key);   // 音乐发生变化
                     hit.collider.gameObject.GetComponent<SpecialBlock>().Effect();  // 执行特殊方块
                 }
 

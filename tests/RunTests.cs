@@ -76,7 +76,7 @@ public class RunTests : Game
     }
 
     [Fact]
-    public void TouchingASpecialBlockClearsItsModel()
+    public void TouchingOrTappingASpecialBlockClearsItsModel()
     {
         Build();
         Begin();
@@ -86,6 +86,12 @@ public class RunTests : Game
         Assert.True(model == null);
         Assert.Equal(2, Plays("KeySound"));
         Assert.Equal(1, EffectManager.instance.transform.childCount);
+        Sink(-4);
+        special = Tagged("special").OrderByDescending(b => b.transform.position.y).First().transform;
+        model = special.parent;
+        Tap(special);
+        Assert.True(model == null);
+        Assert.Equal(3, Plays("KeySound"));
     }
 
     [Fact]
@@ -200,6 +206,14 @@ public class RunTests : Game
         Assert.Equal((60, 90), (BossManager.instance.minNum, BossManager.instance.maxNum));
         Frames(100);
         Assert.False(IfRender.instance.isRender);
+        while (!BossManager.instance.IsShow)
+        {
+            Sink(-1);
+        }
+        Frames(150);
+        Assert.Equal(1, Plays("BrickSound"));
+        Frames(150);
+        Assert.Equal(2, Plays("BrickSound"));
     }
 
     [Fact]
