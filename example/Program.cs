@@ -115,6 +115,7 @@ public static class Program
         Transform audio = AudioManager.instance.transform;
         string Sounds() => string.Join(" ", Enumerable.Range(0, audio.childCount).Select(i => audio.GetChild(i).GetComponent<AudioSource>())
             .Select(s => s.name + "=" + s.plays + (s == AudioManager.instance._gameSource ? (s.isPlaying ? "(playing)" : "(paused)") : "")));
+        string Children(Transform t) => string.Concat(Enumerable.Range(0, t.childCount).Select(i => " " + t.GetChild(i).name));
         UI_Page_Revive revive = UI_Page_Revive.instance;
         UI_Page_Tips tips = UI_Page_Tips.instance;
         return string.Join("\n", new[]
@@ -122,7 +123,7 @@ public static class Program
             Brief(),
             $"cup {(cup == null ? "none" : cup.name + " at y " + cup.position.y.ToString("0.##"))} | camera y {Camera.main.transform.position.y:0.##} | time {(Time.timeScale == 0 ? "stopped" : "running")}",
             $"ball sprite {Active().Where(o => o.tag == "ball").Select(o => o.GetComponent<SpriteRenderer>().sprite.name).FirstOrDefault()} | brick sprite {Active().Where(o => o.tag == "brick").Select(o => o.GetComponent<SpriteRenderer>().sprite.name).FirstOrDefault()} | background {BackGroundManager.instance.backGround.sprite?.name}",
-            $"ribbons {CreateRibbon.instance?.ribbon.childCount} | effects {EffectManager.instance.transform.childCount} | hint finger {(BossManager.instance.IsShow ? "on" : "off")}, {(IfRender.instance.isRender ? "in view" : "out of view")} | flash {(Flash.instance.isOn ? "on" : "off")}",
+            $"ribbons {CreateRibbon.instance?.ribbon.childCount} | effects {EffectManager.instance.transform.childCount}{Children(EffectManager.instance.transform)} | main page ball {(Animation_MainPage_Ball.instance.isOn ? "spinning" : "still")} | hint finger {(BossManager.instance.IsShow ? "on" : "off")}, {(IfRender.instance.isRender ? "in view" : "out of view")} | flash {(Flash.instance.isOn ? "on" : "off")}",
             $"best depth {d._bestY:0.##} | best score {d._bestScore} | days {d._gameDays} | games {d._gameTimes}",
             $"skins glass {d._glassSkin} block {d._blockSkin} background {d._backgroundSkin} ball {d._ballSkin} effects {d._effectsSkin}",
             $"unlocks glass {d._glassUnlock} block {d._blockUnlock} background {d._backgroundUnlock} ball {d._ballUnlock} effects {d._effectsUnlock}",
@@ -130,6 +131,7 @@ public static class Program
             "sounds " + Sounds(),
             skin == null || !skin.gameObject.activeInHierarchy ? "" :
                 $"slots glass {Slots(skin._glass)} | block {Slots(skin._block)} | background {Slots(skin._background)} | ball {Slots(skin._ball)} | effects {Slots(skin._effects)}"
+                + $" | scroll y {skin.GetComponent<UI_Page_DrawWindowVertical>().rtSkinPage.anchoredPosition.y:0.##}"
                 + " | tips " + string.Join(" ", Active().Where(o => o.name.Contains("Tip") && char.IsDigit(o.name[^1])).Select(o => o.name)),
             tips == null || !tips.gameObject.activeInHierarchy ? "" :
                 $"tips goal {tips._tips.sprite.name} | Done {(tips._skinDone.gameObject.activeSelf ? "shown" : "hidden")}",
